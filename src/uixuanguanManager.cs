@@ -103,6 +103,8 @@ public class uixuanguanManager : MonoBehaviour {
 
 	public void chushixuanzekuang()
 	{
+		// Switching map always returns to the first page and selects that map's first level.
+		curveId = 0;
 		switch (propId){
 		case 0:
 			dowmLevel1();
@@ -117,8 +119,6 @@ public class uixuanguanManager : MonoBehaviour {
 
 		showshuoming(propId);
 
-		// Switching map always returns to the first page and selects that map's first level.
-		curveId = 0;
 		// Each page is 178 units tall.
 		TweenPosition.Begin (xuanguan.gameObject, 0.3f, new Vector3(0, curveId*178, 0));
 	}
