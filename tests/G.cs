@@ -37,7 +37,8 @@ public static class G
 
 	public static string Text (string name) { return C<UILabel> (name).text; }
 
-	// Level index i with gun 0 (or the gun set in the save), through the gun select's start button.
+	// Level index i with a gun, through the gun select's start button; the first enemies are made
+	// and have not moved yet.
 	public static void Level (int i, int gun = 0)
 	{
 		Fresh ();
@@ -45,8 +46,8 @@ public static class G
 		PlayerPrefs.SetInt ("gunLock" + gun, 1);
 		Run ("load xuanzeqiang");
 		for (int k = 0; k < gun; k++) Run ("click xuanzeqiang you");
-		Run ("click xuanzeqiang kaishi", "frames 2");
-		if (i == 0) Run ("click uigameManager passduihua", "frames 2");
+		Run ("click xuanzeqiang kaishi");
+		if (i == 0) Run ("click uigameManager passduihua");
 	}
 
 	public static gameManager gm { get { return gameManager.gamemanager; } }
