@@ -26,11 +26,9 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject go = original as GameObject ?? ((Component)original).gameObject;
-            GameObject copy = Engine.Clone(go);
+            GameObject copy = Engine.Clone((GameObject)original);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            if (original is Component) return copy.GetComponent(original.GetType());
             return copy;
         }
 
@@ -54,12 +52,9 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
-        public Component GetComponent(Type t) { return go.GetComponent(t); }
         public T[] GetComponentsInChildren<T>() where T : class { return go.GetComponentsInChildren<T>(); }
-        public void SendMessage(string method) { go.SendMessage(method); }
     }
 
     public class Behaviour : Component { }
