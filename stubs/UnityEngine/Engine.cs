@@ -131,7 +131,6 @@ namespace UnityEngine
         static GameObject Copy(GameObject o, Transform parent, Dictionary<object, object> map)
         {
             GameObject c = new GameObject(parent == null ? o.name + "(Clone)" : o.name);
-            if (!c.inScene) { c.inScene = true; objects.Add(c); }
             c.tag = o.tag;
             c.SetActive(o.activeSelf);
             map[o] = c; map[o.transform] = c.transform;
