@@ -31,7 +31,6 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public Vector3 center;
         public float radius = 0.5f;
     }
 
@@ -53,7 +52,7 @@ namespace UnityEngine
             {
                 SphereCollider s = go.GetComponent<SphereCollider>();
                 if (s == null || !go.activeInHierarchy) continue;
-                Vector3 c = go.transform.position + go.transform.rotation * s.center, oc = ray.origin - c;
+                Vector3 c = go.transform.position, oc = ray.origin - c;
                 float b = Vector3.Dot(oc, ray.direction), q = b * b - (Vector3.Dot(oc, oc) - s.radius * s.radius);
                 if (q < 0) continue;
                 float d = -b - (float)Math.Sqrt(q);
