@@ -34,7 +34,7 @@ public class aiBehaviour : MonoBehaviour
     {
 
 
-        if (gameManager.gamemanager.passLevel != gameManager.gamemanager.passTermNumber[gameManager.gamemanager.gamelevelnumberCurve]
+        if (gameManager.gamemanager.passLevel < gameManager.gamemanager.passTermNumber[gameManager.gamemanager.gamelevelnumberCurve]
            && gameManager.gamemanager.gamestate != gameState.gameOver && gameManager.gamemanager.gamestate != gameState.gamePause)
         {
             behaviourAlgorithm();

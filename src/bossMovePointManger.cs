@@ -51,9 +51,9 @@ initializeMovePointManager();
 
 	public void bossfixedpoint()
 	{
+		// The list is emptied first, so it holds only the current chapter's points.
+		bossmovepointobjectList.Clear();
 		for (int i = 0; i <  bossmovepointobjectC.Length; i++) {
-				// This only appends, so calling it again without clearing the list would add
-				// duplicate points.
 				bossmovepointobjectList.Add(bossmovepointobjectC[i]);
 		}
 

@@ -117,8 +117,7 @@ public class enemyManager : MonoBehaviour
 		}
 
 		/// <summary>
-		/// This returns the used boss points but does not clear the record, so a second call adds
-		/// them again.
+		/// This returns the used boss points and clears the record, so a second call adds none.
 		/// </summary>
 		public void chongzhiBoss()
 		{
@@ -126,6 +125,7 @@ public class enemyManager : MonoBehaviour
 						bossMovePointManger.bossmovepointmanager.bossmovepointobjectList.Add (chongzhiBossmovepointobjectList [i]);
 
 				}
+				chongzhiBossmovepointobjectList.Clear ();
 		}
 		/// <summary>
 		/// 布置随机ai移动点

@@ -135,6 +135,7 @@ public class gameManager : MonoBehaviour {
             //设置摄像机初始化
             cameraManager.cameramanager.secondaryCamera.gameObject.SetActive (false);
             cameraManager.cameramanager.heiping.gameObject.SetActive (false);
+            cameraManager.cameramanager.checkModeMap.SetActive (false);
             //切换到相应的主镜头开启射击
             cameraManager.cameramanager.initialcamera ();
 
@@ -168,7 +169,7 @@ public class gameManager : MonoBehaviour {
 			// On the last level the kill check is skipped, so no win screen appears there.
 			if (gamelevelnumberCurve != gamelevelnumberMax) {
 				//判断杀敌数是否到达相应计数的id
-				if (passLevel == passTermNumber[gamelevelnumberCurve]) {
+				if (passLevel >= passTermNumber[gamelevelnumberCurve]) {
                     //进入等待下一关设定时间
                     passtime();
 				}

@@ -361,6 +361,7 @@ public class uigameManager : MonoBehaviour {
 			{
 				bossshuomingL[i].gameObject.SetActive(false);
 			}
+			bosshuomingTime = 0f;
 			gameManager.gamemanager.gamestate = gameState.sniperModeClose;
 
 		}
@@ -378,11 +379,12 @@ public class uigameManager : MonoBehaviour {
 		GameObject currentClone = (GameObject)Instantiate(baotouObj.gameObject, zuji.transform.position, Quaternion.identity);
 		if(shanchuObj.Count > 0)
 		{
-			// The list only forgets earlier clones, it does not destroy them; they are destroyed
-			// later by shanchubaotou.
+			// Earlier clones are destroyed before the list forgets them.
+			shanchubaotou();
 			shanchuObj.Clear();
 		}
 		shanchuObj.Add(currentClone);
+		zuji.SetActive(true);
 		currentClone.transform.parent = zuji.transform;
 		currentClone.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 		currentClone.transform.localPosition = new Vector3(0f, 100, 0f);

@@ -2,7 +2,7 @@
  * Plays the game's sounds according to the saved mute setting and the current game state. Start
  * registers the static instance, applies the mute setting, then loads the gun clip picked by the
  * saved gun id. Each frame, the random ambient shot on source 4 runs only in either sniper mode
- * and is stopped otherwise. Source 2 is silenced on game over or level switch.
+ * and is stopped otherwise. Source 2 is silenced on game over or level switch, or with sound off.
  */
 using UnityEngine;
 
@@ -34,7 +34,7 @@ private int suijitime = 3;
 	else
 		shengyin[4].GetComponent<AudioSource> ().audio.Stop ();
 		
-		if (gameManager.gamemanager.gamestate == gameState.gameOver || gameManager.gamemanager.gamestate == gameState.gameSwitchNextLevel)
+		if (gameManager.gamemanager.gamestate == gameState.gameOver || gameManager.gamemanager.gamestate == gameState.gameSwitchNextLevel || PlayerPrefs.GetInt ("sound") == 1)
 				shengyin [2].GetComponent<AudioSource> ().volume = 0;
 		else
 				shengyin [2].GetComponent<AudioSource> ().volume = 1;

@@ -11,6 +11,8 @@ public class LevelTests
 	static AudioSource Sound (int i) { return yinxiaoManager.yinxiaomanager.shengyin [i].GetComponent<AudioSource> (); }
 	static string Clip (aiProperty e) { return e.transform.FindChild ("man1").GetComponent<Animation> ().playing; }
 
+	static Vector3 Head (aiProperty e) { return e.transform.FindChild ("man1").FindChild ("tou").position; }
+
 	static void Frames (int n) { G.Run ("frames " + n); }
 
 	static void Until (System.Func<bool> done, int max = 2000)
@@ -131,6 +133,21 @@ public class LevelTests
 		Assert.Equal (2, G.Count ("danHeng(Clone)"));
 		Assert.Equal (2, G.pm.zidanCurve);
 		Assert.True (e == null);
+
+		// a restart hides zuji: the next headshot's mark shows there; two in one view leave none
+		G.Run ("click uigameManager chongzhigame", "frames 2");
+		var es = G.Enemies ();
+		G.Aim (es [0], "tou");
+		G.Fire ();
+		Assert.True (G.Active ("baotou(Clone)"));
+		// the second enemy's head is moved into the same view, the dead one out of it
+		es [1].transform.position += Head (es [0]) - Head (es [1]);
+		es [0].transform.position += new Vector3 (0, -50, 0);
+		G.Fire ();
+		Assert.Equal (0, es [1].aiBlood);
+		Assert.Equal (1, G.Count ("baotou(Clone)"));
+		G.Tap ("300 300");
+		Assert.Equal (0, G.Count ("baotou(Clone)"));
 	}
 
 	[Fact]
@@ -197,6 +214,27 @@ public class LevelTests
 		Assert.Equal (10, G.gm.gamelevelnumberCurve);
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelLock10"));
 		Assert.Equal (gameState.sniperModeClose, G.gm.gamestate);
+
+		// played on to level 20 in this scene, then restarted: each time the intro lasts 2 s, and
+		// the boss and the points left are of level 20's chapter alone
+		for (int i = 10; i < 19; i++)
+		{
+			G.gm.passLevel = G.gm.passTermNumber [i];
+			Frames (105);
+			G.Run ("click uigameManager uixiaguan");
+		}
+		for (int r = 0; r < 2; r++)
+		{
+			Frames (90);
+			Assert.Equal (gameState.gamebossshuoming, G.gm.gamestate);
+			Frames (20);
+			Assert.Equal (gameState.sniperModeClose, G.gm.gamestate);
+			aiProperty b = G.Enemies ().Single (e => e.bossbiaozhi == 1);
+			Assert.Equal ("showlevel02", Move (b).moveParent.transform.parent.gameObject.name);
+			GameObject left = bossMovePointManger.bossmovepointmanager.bossmovepointobjectList.Single ();
+			Assert.Equal ("showlevel02", left.transform.parent.gameObject.name);
+			G.Run ("click uigameManager chongzhigame");
+		}
 
 		G.Level (29);
 		Frames (112);
@@ -286,9 +324,18 @@ public class LevelTests
 
 		G.Level (4);
 		PlayerPrefs.SetInt ("levelStar04", 1);
-		G.gm.passLevel = 2;
+		// the goal is met, then a kill past it during the wait: the enemy left holds fire and the
+		// result screen still opens
+		G.gm.passLevel = 3;
+		em.randomHitProbability [4] = 1;
+		G.Enemies ().ForEach (e => e.GetComponent<aiBehaviour> ().attackIntervalTime = 0);
+		int life = G.pm.life;
 		G.Shoot (G.Enemies () [0], "tou");
-		Frames (105);
+		Assert.Equal (4, G.gm.passLevel);
+		Frames (90);
+		Assert.Equal (life, G.pm.life);
+		Frames (15);
+		Assert.Equal (gameState.gameSwitchNextLevel, G.gm.gamestate);
 		Assert.True (PlayerPrefs.GetInt ("levelStar04") > 1);
 		G.Run ("click uigameManager uichongguan", "frames 2");
 		Assert.Equal (4, G.gm.gamelevelnumberCurve);
@@ -324,6 +371,9 @@ public class LevelTests
 		G.Run ("touch 50 400 began", "click uigameManager zanting", "click uigameManager playzanting");
 		Assert.Equal (gameState.sniperModeOpen, G.gm.gamestate);
 		Assert.True (G.Active ("zuji"));
+		G.Run ("touch 50 400 began", "click uigameManager zanting", "touch 50 400 ended", "click uigameManager chongzhigame", "frames 2");
+		Assert.Equal (gameState.sniperModeClose, G.gm.gamestate);
+		Assert.False (G.Active ("checkModeMap"));
 		G.Run ("click uigameManager zanting", "click uigameManager fanhuizhujiemian");
 		Assert.Equal ("kaishiGame", Scenes.current);
 		Assert.Equal (1f, Time.timeScale);
@@ -335,7 +385,7 @@ public class LevelTests
 		G.Fresh ();
 		PlayerPrefs.SetInt ("sound", 1);
 		G.Run ("load changjing1", "frames 1");
-		Assert.All (new[] { 0, 1, 3, 4, 5 }, i => Assert.Equal (0f, Sound (i).volume));
+		Assert.All (new[] { 0, 1, 2, 3, 4, 5 }, i => Assert.Equal (0f, Sound (i).volume));
 		Assert.Equal (0f, G.C<UIPlaySound> ("zantinganniu").volume);
 
 		G.Level (2, 3);
