@@ -120,9 +120,8 @@ namespace UnityEngine
             {
                 if (!(p.Key is Component) || p.Key is Transform) continue;
                 for (Type t = p.Key.GetType(); t != typeof(Component); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (f.IsPublic)
-                            f.SetValue(p.Value, Remap(f.GetValue(p.Key), map));
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                        f.SetValue(p.Value, Remap(f.GetValue(p.Key), map));
             }
             foreach (Component c in copy.GetComponentsInChildren<Component>()) Call(c, "Awake");
             return copy;
