@@ -38,8 +38,8 @@ public class aiProperty : MonoBehaviour
     public void jisuanAiBloodDelete(GameObject obj, string zuodong)
     {
 
-        // Only the movement stop and the animation are guarded by this flag; the counting steps
-        // below run on every call.
+        // A second call on a dying enemy returns here, so each kill counts once.
+        if (kaiguanJiSuanAiBloodDelete) return;
         if (!kaiguanJiSuanAiBloodDelete)
         {
             obj.GetComponent<aiMove>().aimoveStateOneAction = -2;

@@ -154,10 +154,9 @@ public class cameraManager : MonoBehaviour
 								{
 										var p = Input.GetTouch (0).position;
 										if (androidInt == 0) {
-												// The close only fires on an exact tap where the end
-												// position equals the start. Any drift of even one
-												// pixel keeps the scope open.
-												if (Vector3.Distance (p, androidBeganDownV) == 0) {
+												// A tap that drifts no more than 20 px (the zoom
+												// strip's drag step) closes the scope.
+												if (Vector3.Distance (p, androidBeganDownV) <= 20) {
 														checkModeMap.SetActive (false);
 														mianCamera.gameObject.SetActive (true);
 														secondaryCamera.gameObject.SetActive (false);

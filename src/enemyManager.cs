@@ -184,7 +184,7 @@ public class enemyManager : MonoBehaviour
 
 
 
-						if (sceneAiNumber < sceneAiNumberMax && movePointManager.movepointmanager.movepointobjectList!=null) {
+						if (sceneAiNumber < sceneAiNumberMax && movePointManager.movepointmanager.movepointobjectList.Count > 0) {
                             
 								aiRefreshTime += Time.deltaTime;
 								if (aiRefreshTime > aiRefreshIntervalTime) {
@@ -224,8 +224,7 @@ public class enemyManager : MonoBehaviour
 
 		public void duliJudgemoveParent(GameObject obj)
 		{
-				// This indexes the pool before any check. An empty pool gives g = 0, and the
-				// indexing throws.
+				// upAiNumber calls this only while the pool holds a free point.
 				int g = UnityEngine.Random.Range(0,movePointManager.movepointmanager.movepointobjectList.Count);
 				if (movePointManager.movepointmanager.movepointobjectList!=null) {
 

@@ -82,6 +82,7 @@ public class playerManager : MonoBehaviour
 		yinxiaoManager.yinxiaomanager.shengyin [0].GetComponent<AudioSource> ().Play ();
 		Ray ray = cameraManager.cameramanager.secondaryCamera.ScreenPointToRay (new Vector3 (Screen.width / 2f, Screen.height / 2f, 0));
 		RaycastHit[] hits = Physics.RaycastAll (ray, 1500f);
+		System.Array.Sort (hits, (a, b) => a.distance.CompareTo (b.distance));
 		if (hits.Length > 0)
 		{
 			jizhong (hits [0]);

@@ -102,7 +102,7 @@ public class uiqiangManager : MonoBehaviour {
 
 		// Reads touch 0 after the touch has been confirmed; a swipe of more than 100 pixels steps
 		// one gun and ends the swipe.
-		if(jisuanb == true)
+		if(jisuanb == true && Input.touchCount >= 1)
 		{
 		// Swiping right selects the previous gun.
 		if(Input.GetTouch(0).position.x - pointC.x > 100f)

@@ -141,7 +141,7 @@ public class uixuanguanManager : MonoBehaviour {
 			}
 		}
 		
-		if(curveB == true)
+		if(curveB == true && Input.touchCount >= 1)
 		{
 			// Swiping up more than 100 pixels goes to page 1, swiping down returns to page 0.
 			if(Input.GetTouch(0).position.y - curveVec.y > 100f)

@@ -75,7 +75,7 @@ public class LevelTests
 		Assert.Equal (0.88f, G.C<UISprite> ("kedu").fillAmount, 3);
 		G.Run ("touch 50 250 moved");
 		Assert.Equal (1.88f, G.cm.jijuzhi, 3);
-		G.Run ("touch 300 300 began", "touch 301 300 ended");
+		G.Run ("touch 300 300 began", "touch 340 300 ended");
 		Assert.Equal (gameState.sniperModeOpen, G.gm.gamestate);
 		G.Tap ("300 300");
 		Assert.Equal (gameState.sniperModeClose, G.gm.gamestate);
@@ -114,7 +114,9 @@ public class LevelTests
 		Assert.Equal ("siwang", Clip (e));
 		Assert.Contains (point, mp.movepointobjectList);
 
-		// the dead enemy is hit again: a bullet hole, and the kill is not counted twice
+		// the dead enemy's death is handled again, and it is hit again: a bullet hole, and the
+		// kill is not counted twice
+		e.aiBloodDelete (e.gameObject, e.zuodong1);
 		G.Shoot (e, "shen");
 		Assert.Equal (1, G.gm.passLevel);
 		Assert.Equal (ai - 1, em.sceneAiNumber);
@@ -187,6 +189,13 @@ public class LevelTests
 		Assert.Equal (1, freed.GetComponent<aimoveId> ().id);
 		Frames (130);
 		Assert.True (es [1] == null);
+
+		// no point is free while there is room for one more enemy: none is made, nothing throws
+		G.Level (1);
+		mp.movepointobjectList.Clear ();
+		Frames (160);
+		Assert.Equal (2, G.Enemies ().Count);
+		Assert.DoesNotContain (G.log, l => l.StartsWith ("error"));
 	}
 
 	[Fact]

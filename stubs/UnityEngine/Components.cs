@@ -44,7 +44,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        // Hits on active colliders within the distance, nearest first.
+        // Hits on active colliders within the distance, in scene order: the engine sets no order.
         public static RaycastHit[] RaycastAll(Ray ray, float distance)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
@@ -59,7 +59,6 @@ namespace UnityEngine
                 if (d < 0 || d > distance) continue;
                 hits.Add(new RaycastHit { point = ray.origin + ray.direction * d, distance = d, collider = s });
             }
-            hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
         }
     }
