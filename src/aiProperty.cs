@@ -38,14 +38,17 @@ public class aiProperty : MonoBehaviour
     public void jisuanAiBloodDelete(GameObject obj, string zuodong)
     {
 
-        // A second call on a dying enemy returns here, so each kill counts once.
-        if (kaiguanJiSuanAiBloodDelete) return;
+        // A second call on a dying enemy returns at once, so each kill counts once.
         if (!kaiguanJiSuanAiBloodDelete)
         {
             obj.GetComponent<aiMove>().aimoveStateOneAction = -2;
 
             dongzuoManager.dongzuomanager.AIplay(obj, zuodong);
             kaiguanJiSuanAiBloodDelete = true;
+        }
+        else
+        {
+            return;
         }
 
         // Clamps the count so it never goes below 0.
