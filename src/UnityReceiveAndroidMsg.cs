@@ -20,8 +20,7 @@ public class UnityReceiveAndroidMsg : MonoBehaviour
         // unchanged.
         try
         {
-            int tmpCoins = PlayerPrefs.GetInt("gold");
-            PlayerPrefs.SetInt("gold", tmpCoins + int.Parse(coins));
+            PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + int.Parse(coins));
         }
         catch (System.Exception)
         {

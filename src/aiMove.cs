@@ -385,7 +385,7 @@ public class aiMove : MonoBehaviour
                     if (dongzuob == 0)
                     {
                         //枪光
-                        GameObject qiangguang = Instantiate(EffectsManager.effectsManager.qiangguang, weizhi[0].transform.position, Quaternion.identity) as GameObject;
+                        Instantiate(EffectsManager.effectsManager.qiangguang, weizhi[0].transform.position, Quaternion.identity);
 
                         dongzuob = 1;
                     }

@@ -227,7 +227,7 @@ public class uigameManager : MonoBehaviour {
 		jisuanLabei[2].text = playerManager.playermanager.gold + "";
 		jisuanLabei[1].text = gameManager.gamemanager.levelFall + "";
 		// Score is life + gold + levelFall with equal weight, e.g. 80 + 300 + 45 = 425.
-		zongfen = playerManager.playermanager.life * 1 + playerManager.playermanager.gold * 1 + gameManager.gamemanager.levelFall * 1;
+		zongfen = playerManager.playermanager.life + playerManager.playermanager.gold + gameManager.gamemanager.levelFall;
 		jisuanLabei[3].text = zongfen + "";
 
 		// i == 1 rates stars against the level's pingfenmin and pingfenmax; i == 2 empties the

@@ -246,9 +246,7 @@ public class uiqiangManager : MonoBehaviour {
 		// Gold must be strictly greater than the price, so an exact amount cannot buy.
 		if(PlayerPrefs.GetInt("gold") > qiangqian[qiangId])
 		{
-			int gold = PlayerPrefs.GetInt("gold");
-			gold = gold - qiangqian[qiangId];
-			PlayerPrefs.SetInt("gold", gold);
+			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") - qiangqian[qiangId]);
 			showbuy[0].SetActive(false);
 			showbuy[1].SetActive(true);
 			PlayerPrefs.SetInt("gunLock" + qiangId, 1);
@@ -271,13 +269,10 @@ public class uiqiangManager : MonoBehaviour {
 		int b = PlayerPrefs.GetInt("blood");
 		// Upgrade is capped at level 12, which matches the last xueliangzhi entry, and costs
 		// shengjigold, again needing strictly more gold.
-		if(PlayerPrefs.GetInt("blood") < 12 && PlayerPrefs.GetInt("gold") > shengjigold)
+		if(b < 12 && PlayerPrefs.GetInt("gold") > shengjigold)
 		{
-			int gold = PlayerPrefs.GetInt("gold");
-			gold = gold - shengjigold;
-			PlayerPrefs.SetInt("gold", gold);
-			b = b + 1;
-			PlayerPrefs.SetInt("blood", b);
+			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") - shengjigold);
+			PlayerPrefs.SetInt("blood", b + 1);
 		}
 
 

@@ -32,7 +32,7 @@ private int suijitime = 3;
 	qiangshengyin ();
 	}
 	else
-		shengyin[4].GetComponent<AudioSource> ().audio.Stop ();
+		shengyin[4].GetComponent<AudioSource> ().Stop ();
 		
 		if (gameManager.gamemanager.gamestate == gameState.gameOver || gameManager.gamemanager.gamestate == gameState.gameSwitchNextLevel || PlayerPrefs.GetInt ("sound") == 1)
 				shengyin [2].GetComponent<AudioSource> ().volume = 0;
@@ -43,7 +43,7 @@ private int suijitime = 3;
 
 public void qiangsheng(){
 // The saved gunId indexes AudioClipObj directly, so every gun id needs a clip at that position.
-shengyin [0].GetComponent<AudioSource> ().audio.clip = AudioClipObj [PlayerPrefs.GetInt ("gunId")];	
+shengyin [0].GetComponent<AudioSource> ().clip = AudioClipObj [PlayerPrefs.GetInt ("gunId")];	
 }
 
 public void shengyinkaiguan(){
@@ -85,12 +85,12 @@ public void qiangshengyin(){
 		if (qiangtime > suijitime) {
 			// Integer Random.Range excludes its max, so each later wait is 12 to 20 seconds.
 			suijitime = Random.Range (12, 21);
-			shengyin [4].GetComponent<AudioSource> ().audio.Play ();
+			shengyin [4].GetComponent<AudioSource> ().Play ();
 			qiangtime = 0;
 		}
 	}
 	
 	public void kaijing(){	
-	shengyin[5].GetComponent<AudioSource>().audio.Play();
+	shengyin[5].GetComponent<AudioSource>().Play();
 	}
 }

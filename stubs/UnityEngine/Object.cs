@@ -49,7 +49,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
         public T[] GetComponentsInChildren<T>() where T : class { return go.GetComponentsInChildren<T>(); }
     }
