@@ -1,12 +1,8 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 //创建玩家数据
 public class data : MonoBehaviour
 {
-		int jid = 0;
-
 		void Awake()
 		{
 				// An empty score1 marks a first run and writes defaults. Any stored score1 value
