@@ -54,8 +54,8 @@ public class aiBehaviour : MonoBehaviour
 
                 // Integer Random.Range excludes its upper bound, so a table value of 4 gives rolls
                 // 0 to 3, which is a one-in-four hit chance; a value of 1 hits on every roll.
-                int hitRandomNaumber = Random.Range(0, enemyManager.enemymanager.randomHitProbability[gameManager.gamemanager.gamelevelnumberCurve]);
-                if (hitRandomNaumber == 0)
+                int hitRandomNumber = Random.Range(0, enemyManager.enemymanager.randomHitProbability[gameManager.gamemanager.gamelevelnumberCurve]);
+                if (hitRandomNumber == 0)
                 {
 
                     if (playerManager.playermanager.life > 0)

@@ -14,8 +14,8 @@ public class cameraManager : MonoBehaviour
 		public GameObject checkModeMap;
 		public int gh;
 		public Rect zantingqu;
-		public Rect shootScope;
 		public Rect focalLengthScope;
+		public Rect shootScope;
 		public Vector3 androidBeganDownV;
 		public int androidInt;
 		public float jiazaijiaoju;
@@ -46,9 +46,10 @@ public class cameraManager : MonoBehaviour
 		public void section()
 		{
 				// Screen regions use bottom-left pixel coordinates. The zoom strip is the left 17%
-				// width by the bottom 75% height, and the fire button is the top-right quarter.
-				shootScope = new Rect (0, 0, Screen.width * 0.17f, Screen.height * 0.75f);
-				focalLengthScope = new Rect (Screen.width * 0.75f, 0, Screen.width * 0.25f, Screen.height * 0.25f);
+				// width by the bottom 75% height, and the fire button is the bottom-right corner, a
+				// quarter of the width by a quarter of the height.
+				focalLengthScope = new Rect (0, 0, Screen.width * 0.17f, Screen.height * 0.75f);
+				shootScope = new Rect (Screen.width * 0.75f, 0, Screen.width * 0.25f, Screen.height * 0.25f);
 				// This height runs past the top of the screen, which makes the pause area
 				// everything above 75% height in the left 17% strip.
 				zantingqu = new Rect (0, Screen.height * 0.75f, Screen.width * 0.17f, Screen.height);
@@ -89,14 +90,14 @@ public class cameraManager : MonoBehaviour
 								// zoom or a close.
 								if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Began)
 								{
-										if (focalLengthScope.Contains (Input.GetTouch (0).position))
+										if (shootScope.Contains (Input.GetTouch (0).position))
 										{
 												if (playerManager.playermanager.shejikaiguan == 2)
 												{
 														playerManager.playermanager.shejisuanfa ();
 												}
 										}
-										else if (shootScope.Contains (Input.GetTouch (0).position))
+										else if (focalLengthScope.Contains (Input.GetTouch (0).position))
 										{
 												androidBeganDownV = Input.GetTouch (0).position;
 												// androidInt records what the touch began on: 0 is
@@ -175,14 +176,14 @@ public class cameraManager : MonoBehaviour
 								//双指点击屏幕
 								if (Input.touchCount > 1 && Input.GetTouch (1).phase == TouchPhase.Began)
 								{
-										if (focalLengthScope.Contains (Input.GetTouch (1).position))
+										if (shootScope.Contains (Input.GetTouch (1).position))
 										{
 												if (playerManager.playermanager.shejikaiguan == 2)
 												{
 														playerManager.playermanager.shejisuanfa ();
 												}
 										}
-										else if (shootScope.Contains (Input.GetTouch (1).position))
+										else if (focalLengthScope.Contains (Input.GetTouch (1).position))
 										{
 												androidBeganDownV = Input.GetTouch (1).position;
 												androidInt = 2;

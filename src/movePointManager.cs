@@ -38,7 +38,7 @@ public class movePointManager : MonoBehaviour {
 
     void Update()
     {
-        movepointobjectList1();
+        huifuMovepointobject();
     }
 
     //初始化刷怪
@@ -80,7 +80,7 @@ public class movePointManager : MonoBehaviour {
     }
 
     //控制是否重复得到正在隐藏刷怪点
-    public void movepointobjectList1()
+    public void huifuMovepointobject()
     {
         if (movepointobjectList != null && movepointobjectBool == true)
         {

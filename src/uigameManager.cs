@@ -89,7 +89,7 @@ public class uigameManager : MonoBehaviour {
 		showtime();
 		showkill();
 		showzidan();
-		shwoxue();
+		showxue();
 		bossshuoming();
 		showbianjiao();
 	}
@@ -326,7 +326,7 @@ public class uigameManager : MonoBehaviour {
 		}
 	}
 
-	public void shwoxue()
+	public void showxue()
 	{
 		// Full health is 120 life, e.g. 60 life fills half the bar.
 		xueObj.fillAmount = playerManager.playermanager.life / 120f;
