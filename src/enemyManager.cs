@@ -202,12 +202,10 @@ public class enemyManager : MonoBehaviour
 										duliJudgemoveParent (currentAIObj);
 
                                
-#region 道具伤害添加区域_Project_Entry
-				// Health is set after duliJudgemoveParent, which may already have destroyed the
-				// object; in that case this throws on the destroyed object.
+				// Health is set after duliJudgemoveParent, which may have called Destroy on the
+				// object; Destroy takes effect at the end of the frame, so this still reaches it.
 				currentAIObj.GetComponent<aiProperty>().aiBlood = xiaoguaixue[gameManager.gamemanager.gamelevelnumberCurve];
 
-#endregion
 											
 										//刷新间隔时间归零
                             
