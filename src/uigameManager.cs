@@ -66,7 +66,7 @@ public class uigameManager : MonoBehaviour {
 
 	public UISprite[] bossshuomingL;		//0肉球　１皮球　2手机
 
-	private float bosshuomingTime = 0f;		
+	private float bossshuomingTime = 0f;		
 
 	public UISprite kedu;					//刻度
 
@@ -349,8 +349,8 @@ public class uigameManager : MonoBehaviour {
 				bossshuomingL[2].gameObject.SetActive(true);
 			}
 			// The boss intro stays up for just over two seconds of scaled time before moving on.
-			bosshuomingTime += Time.deltaTime;
-			if(bosshuomingTime > 2f)
+			bossshuomingTime += Time.deltaTime;
+			if(bossshuomingTime > 2f)
 			{
 				gameManager.gamemanager.gamestate = gameState.gamebossshuoming1;
 			}
@@ -361,7 +361,7 @@ public class uigameManager : MonoBehaviour {
 			{
 				bossshuomingL[i].gameObject.SetActive(false);
 			}
-			bosshuomingTime = 0f;
+			bossshuomingTime = 0f;
 			gameManager.gamemanager.gamestate = gameState.sniperModeClose;
 
 		}
