@@ -1,4 +1,4 @@
-// Job 18: NGUI's inventory example scripts in the inventory scene.
+// NGUI's inventory example scripts in the inventory scene.
 using UnityEngine;
 using Xunit;
 

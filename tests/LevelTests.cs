@@ -1,4 +1,4 @@
-// Jobs 7 to 17: the level scene, changjing1, played through touches and its buttons.
+// The level scene, changjing1, played through touches and its buttons.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 1 to 6 and the map switch: the save, the start menu, ranking, level select, gun select and
+// The save, the start menu, ranking, level select and its map switch, gun select and
 // the Android host's coins.
 using UnityEngine;
 using Xunit;
